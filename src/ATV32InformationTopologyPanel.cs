@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Collections;
 using GUILibraryInterfaces.FunctionalPanel;
-using DD = DD.SysDev;
 using ParametersManager.Architecture;
 using ParametersManager.Valorizations.Attributes;
 using ParametersManager.Valorizations.Configurations;
@@ -25,6 +24,8 @@ using ArchitectureLayer.Services;
 
 namespace ATV32InformationTopologyPanel
 {
+    using DD = DD.SysDev;
+
     /// <summary>
     /// Panel for the ATV32 Information Topology.
     /// </summary>
@@ -535,7 +536,7 @@ namespace ATV32InformationTopologyPanel
             #region DataGridView initialization
 
             // Set the right number of rows
-            dataGridViewStructure.Rows.Add(4);
+            dataGridViewStructure.Rows.Add(5);
 
             // Row headers contents
             dataGridViewStructure.Rows[0].Cells[0].Value    = Resources.DeviceRowHeader;
@@ -2083,6 +2084,7 @@ namespace ATV32InformationTopologyPanel
             alternatingRowsStyle.SelectionBackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             alternatingRowsStyle.SelectionForeColor = System.Drawing.SystemColors.ControlText;
             alternatingRowsStyle.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.dataGridViewStructure.AllowUserToAddRows = false;
             this.dataGridViewStructure.AlternatingRowsDefaultCellStyle = alternatingRowsStyle;
             this.dataGridViewStructure.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGridViewStructure.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
