@@ -645,7 +645,9 @@ namespace ATV32InformationTopologyPanel
             {
                 SetDeviceName(deviceNameAttrib.AsString());
                 // The handler calls back into this method, which resolves the source again from
-                // the current ControlParameters value.
+                // the current ControlParameters value. It is removed first so that it is attached
+                // once only.
+                deviceNameAttrib.ValueChanged -= new IAttributeValueChangedHandler(deviceNameAttrib_ValueChanged);
                 deviceNameAttrib.ValueChanged += new IAttributeValueChangedHandler(deviceNameAttrib_ValueChanged);
             }
             // Runs after SetDeviceName because it derives the PAN values from the label text.
@@ -662,9 +664,8 @@ namespace ATV32InformationTopologyPanel
             byte[] b =new byte[2*totalPAN];
 
             // Copies the device name as ASCII into the 16-byte buffer. Characters outside ASCII
-            // become '?', unused bytes stay zero, and a name longer than 16 bytes makes CopyTo
-            // throw ArgumentException.
-            System.Text.Encoding.ASCII.GetBytes(lblDeviceNameValue.Text).CopyTo(b,0);
+            // become '?', unused bytes stay zero, and a longer name keeps its first 16 characters.
+            System.Text.Encoding.ASCII.GetBytes(lblDeviceNameValue.Text, 0, Math.Min(lblDeviceNameValue.Text.Length, b.Length), b, 0);
             int index = 0;
             // The literal 8 must stay equal to totalPAN. The buffer is sized from totalPAN, while
             // this loop and the PAN0..PAN7 parameter names use 8.
@@ -793,11 +794,14 @@ namespace ATV32InformationTopologyPanel
                     tempFileInformation = null;
                 }
             }
-            // The handler is detached from the project device name attribute only.
-            IAttribute deviceNameAttrib = (IAttribute)envPM.GetElement(deviceNamePath);
-            if (deviceNameAttrib != null)
+            // The handler is detached from the project device name and the DTM tag attributes.
+            foreach (string path in new[] { deviceNamePath, deviceNameTagPath })
             {
-                deviceNameAttrib.ValueChanged -= new IAttributeValueChangedHandler(deviceNameAttrib_ValueChanged);
+                IAttribute deviceNameAttrib = (IAttribute)envPM.GetElement(path);
+                if (deviceNameAttrib != null)
+                {
+                    deviceNameAttrib.ValueChanged -= new IAttributeValueChangedHandler(deviceNameAttrib_ValueChanged);
+                }
             }
             // Called last, after the links and handlers owned by this panel are released.
             base.Unload();
@@ -1319,6 +1323,9 @@ namespace ATV32InformationTopologyPanel
                 // List of the supported firmware versions
                 Linker.RegisterLink(PROPERTY_FIRMWARE_VERSION_LIST, PROPERTY_FIRMWARE_VERSION_LIST);
 
+                // List of the supported option boards
+                Linker.RegisterLink(PROPERTY_OPTION_BOARD_NAME_ITEMS_PATH, PROPERTY_OPTION_BOARD_NAME_ITEMS_PATH);
+
                 // ------- Informations table -------
 
                 // Row 1: Drive information -------
@@ -1409,6 +1416,10 @@ namespace ATV32InformationTopologyPanel
                 Linker.UnRegisterLink(dataGridViewStructure.Rows[3].Cells[0]);
                 // Option board reference
                 Linker.UnRegisterLink(dataGridViewStructure.Rows[3].Cells[1]);
+                // Option board serial number
+                Linker.UnRegisterLink(dataGridViewStructure.Rows[3].Cells[2]);
+                // Option board version
+                Linker.UnRegisterLink(dataGridViewStructure.Rows[3].Cells[3]);
                 // Option board Vendor
                 Linker.UnRegisterLink(dataGridViewStructure.Rows[3].Cells[4]);
 
@@ -1426,6 +1437,7 @@ namespace ATV32InformationTopologyPanel
                 // Els table
                 Linker.UnRegisterLink(PROPERTY_DEVICE_REFERENCES_LIST);
                 Linker.UnRegisterLink(PROPERTY_FIRMWARE_VERSION_LIST);
+                Linker.UnRegisterLink(PROPERTY_OPTION_BOARD_NAME_ITEMS_PATH);
 
                 // ------- Safety status table -------
                 Linker.UnRegisterLink(lblSafetyStateValue);
@@ -1483,7 +1495,7 @@ namespace ATV32InformationTopologyPanel
                         ((DataGridViewCell)objectId).Style.ForeColor = System.Drawing.Color.Red;
                     }
                     // Option board name validity
-                    else if (objectId == dataGridViewStructure.Rows[0].Cells[4] && optionBoardList != null &&
+                    else if (objectId == dataGridViewStructure.Rows[3].Cells[0] && optionBoardList != null &&
                         !optionBoardList.Contains(newValue) && !string.IsNullOrEmpty((string)newValue))
                     {
                         ((DataGridViewCell)objectId).Value = newValue + " " + Resources.NOT_SUPPORTED;
