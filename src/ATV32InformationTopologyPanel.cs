@@ -1616,6 +1616,11 @@ namespace ATV32InformationTopologyPanel
             }
             #endregion
 
+            // Mono's grid sizes its AllCells columns and rows to a new value only when asked,
+            // where .NET does it at once and so raises the resize handlers above.
+            dataGridViewStructure.AutoResizeColumns();
+            dataGridViewStructure.AutoResizeRows();
+
             // Repaints after any notification, including ones that changed nothing.
             Refresh();
         }
