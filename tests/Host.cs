@@ -43,6 +43,8 @@ namespace ATV32InformationTopologyPanel.Tests
 
         public Panel Panel { get; } = new Panel();
 
+        public DataGridView Grid => Panel.Controls.OfType<DataGridView>().Single();
+
         /// <summary>
         /// Gets the calls made to the drive's function manager.
         /// </summary>
@@ -70,6 +72,34 @@ namespace ATV32InformationTopologyPanel.Tests
             string path = FullPath(pathEnd);
             int separator = path.IndexOf('|');
             return Kernel.ElementsProvider.GetElement<ParametersManagerBrick>(path.Substring(0, separator)).GetAttribute(path.Substring(separator + 1));
+        }
+
+        /// <summary>
+        /// Counts the changes of each PAN parameter.
+        /// </summary>
+        public int[] CountPanWrites()
+        {
+            int[] writes = new int[8];
+            for (int i = 0; i < writes.Length; i++)
+            {
+                int pan = i;
+                Attribute("PRM#PAN" + i + "|ATB#Value").ValueChanged += (sender, attribute) => writes[pan]++;
+            }
+            return writes;
+        }
+
+        /// <summary>
+        /// Copies the data folder into a new folder, with only the files named.
+        /// </summary>
+        public static string DataFolder(params string[] files)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "MotorReferenceMapping"));
+            foreach (string file in files)
+            {
+                File.Copy(Path.Combine("Data", "MotorReferenceMapping", file), Path.Combine(folder, "MotorReferenceMapping", file));
+            }
+            return folder;
         }
 
         public void Dispose()

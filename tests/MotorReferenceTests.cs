@@ -1,0 +1,68 @@
+using System.IO;
+using System.IO.Compression;
+using Xunit;
+
+namespace ATV32InformationTopologyPanel.Tests
+{
+    /// <summary>
+    /// Job 5: the motor reference matched from MPTS in the mapping file.
+    /// </summary>
+    public class MotorReferenceTests
+    {
+        private const string Mpts = "PRM#MPTS|ATB#value";
+
+        private const string TempFirmware = "ATB#Drive_Firmware Version";
+
+        [Theory]
+        [InlineData("V3.1IE20", 1, "MTR-075-A")]
+        [InlineData("V3.1IE20", 12, "None")]
+        [InlineData("V9.9IE99", 1, "None")]
+        [InlineData("V2.7IEXX", 2, "MTR-075-B")]
+        public void TheMptsValueIsMatchedForTheDriveReferenceAndFirmware(string firmware, int mpts, string motorReference)
+        {
+            using (Host host = new Host(new[] { TempFirmware + "=" + firmware }))
+            {
+                host.Set(Mpts, "int:" + mpts);
+                Assert.Equal(motorReference, host.Panel.GetStructureRowCells(4)[1]);
+                Assert.Equal(motorReference, host.Attribute("ATB#ReferenceName").AsString());
+            }
+        }
+
+        [Fact]
+        public void AMissingMappingFileAsksForTheErrorDialog()
+        {
+            using (Host host = new Host(dataFolder: Host.DataFolder("MotorReferenceMapping.xsd")))
+            {
+                Assert.Contains("DisplayComplexDialogBoxNoBorder(ErrorMessageDisplayPanel, Error1017)", host.SystemFunctions.Calls);
+                Assert.Equal("None", host.Panel.GetStructureRowCells(4)[1]);
+            }
+        }
+
+        [Fact]
+        public void AMissingSchemaIsLogged()
+        {
+            string folder = Host.DataFolder("MotorReferenceMapping.xml");
+            using (Host host = new Host(dataFolder: folder))
+            {
+                string schema = Path.Combine(folder, "MotorReferenceMapping/MotorReferenceMapping.xsd");
+                Assert.Contains("NotifyError(LOG_ONLY, The motor reference mapping schema " + schema + " is missing.)", host.Kernel.ServicesManager.Calls);
+                Assert.Equal("None", host.Panel.GetStructureRowCells(4)[1]);
+            }
+        }
+
+        [Fact]
+        public void AZippedDataFolderIsExtractedAndTheFileDeletedAtUnload()
+        {
+            string folder = Host.DataFolder("MotorReferenceMapping.xsd");
+            ZipFile.CreateFromDirectory("Data", folder + ".zip");
+            string extracted = Path.Combine(Path.GetTempPath(), "IsolatedStorage", "MotorReferenceMapping.xml");
+            using (Host host = new Host(dataFolder: folder + ".zip"))
+            {
+                Assert.Equal("MTR-075-B", host.Panel.GetStructureRowCells(4)[1]);
+                Assert.True(File.Exists(extracted));
+                host.Panel.Unload();
+                Assert.False(File.Exists(extracted));
+            }
+        }
+    }
+}
