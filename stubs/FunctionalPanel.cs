@@ -9,8 +9,7 @@ namespace GUILibraryInterfaces.Common.PropertyModel
     /// </summary>
     public enum OperationValue
     {
-        None,
-        Equal
+        None
     }
 
     /// <summary>
