@@ -1617,7 +1617,7 @@ namespace ATV32InformationTopologyPanel
             #endregion
 
             // Mono's grid sizes its AllCells columns and rows to a new value only when asked,
-            // where .NET does it at once and so raises the resize handlers above.
+            // where .NET does it at once and so raises OnColumnWithChanged and OnRowHeightChanged.
             dataGridViewStructure.AutoResizeColumns();
             dataGridViewStructure.AutoResizeRows();
 
