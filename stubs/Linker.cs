@@ -48,7 +48,6 @@ namespace Linker.Architecture
             {
                 return;
             }
-            UnRegisterLink(key);
             IAttributeValueChangedHandler handler = (sender, changed) =>
             {
                 object element = manager.GetElement(innerPath);
