@@ -912,7 +912,7 @@ namespace ATV32InformationTopologyPanel
                 // The safety attribute is used without a null check, so the drive model must
                 // contain SFTY.
                 IAttribute safetyStatusAttribute = deviceBrick.parametersManager.GetAttribute(safetyStateAttributePath);
-                lblSafetyStateValue.Text = safetyStatusAttribute.AsString();
+                UpdateLabelSafety(safetyStatusAttribute.AsObject().ToString());
                 safetyStatusAttribute.ValueChanged += new IAttributeValueChangedHandler(safetyStateAttribute_ValueChanged);
 
                 crc1Attribute = deviceBrick.parametersManager.GetAttribute(crc1AttributePath);

@@ -18,8 +18,13 @@ namespace ATV32InformationTopologyPanel.Tests
         [InlineData("int:5", "previous")]
         public void TheSafetyStateFollowsSfty(string value, string shown)
         {
-            using (Host host = new Host())
+            using (Host host = new Host(new[] { Sfty + "=" + value }))
             {
+                if (shown != "previous")
+                {
+                    Assert.Equal(shown, host.Panel.SafetyStateValue);
+                }
+
                 host.Set(IconPath, @"Icons\other.png");
                 host.Set(Sfty, value);
                 Assert.Equal(shown == "previous" ? "STD" : shown, host.Panel.SafetyStateValue);

@@ -76,7 +76,7 @@ namespace ATV32InformationTopologyPanel.Tests
         [Fact]
         public void AUnityToolHidesTheScope()
         {
-            using (Host host = new Host(new[] { "PRM#FdtToolIdentification|ATB#Name=Unity Pro", CurrentMode + "=YES" }))
+            using (Host host = new Host(new[] { "PRM#FdtToolIdentification|ATB#Name=Unity tool", CurrentMode + "=YES" }))
             {
                 Assert.Equal(2, host.Kernel.ServicesManager.Calls.Count(call => call == "DeviceView.TabsPanel.ShowTab(System, ScopeTabPage, False)"));
             }
