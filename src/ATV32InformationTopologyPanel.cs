@@ -701,7 +701,7 @@ namespace ATV32InformationTopologyPanel
             // Builds the path from the index, so paramIndex 3 addresses
             // "MDL#DeviceParameters|CFG#RAM|PRM#PAN3|ATB#Value". The value is written as a decimal
             // string, for example "16706".
-            IAttribute mainConfig = devicePM.GetElement("MDL#DeviceParameters|CFG#RAM|" + paramName + paramIndex + atbValue) as IAttribute;
+            IAttribute mainConfig = devicePM?.GetElement("MDL#DeviceParameters|CFG#RAM|" + paramName + paramIndex + atbValue) as IAttribute;
 
             if (mainConfig != null)
             {
@@ -714,11 +714,11 @@ namespace ATV32InformationTopologyPanel
         /// </summary>
         private void SetDeviceName(string deviceNameText)
         {
-            // BeginInvoke posts the update and returns at once, so the label changes later, on the
-            // UI thread.
+            // Invoke waits until the UI thread has set the label, so that UpdatePANParameters then
+            // reads the new name.
             if (lblDeviceNameValue.InvokeRequired)
             {
-                    BeginInvoke(new MethodInvoker(() => SetDeviceName(deviceNameText)));
+                    Invoke(new MethodInvoker(() => SetDeviceName(deviceNameText)));
                 return;
             }
             lblDeviceNameValue.Text = deviceNameText;
@@ -797,11 +797,43 @@ namespace ATV32InformationTopologyPanel
             // The handler is detached from the project device name and the DTM tag attributes.
             foreach (string path in new[] { deviceNamePath, deviceNameTagPath })
             {
-                IAttribute deviceNameAttrib = (IAttribute)envPM.GetElement(path);
+                IAttribute deviceNameAttrib = (IAttribute)envPM?.GetElement(path);
                 if (deviceNameAttrib != null)
                 {
                     deviceNameAttrib.ValueChanged -= new IAttributeValueChangedHandler(deviceNameAttrib_ValueChanged);
                 }
+            }
+            // The handlers attached in SetKernel, BuildLayout and OnLoad are detached as well, so
+            // that later model changes no longer reach the closed panel.
+            if (syncValueAttribute != null)
+            {
+                syncValueAttribute.ValueChanged -= new IAttributeValueChangedHandler(syncValueAttribute_ValueChanged);
+            }
+            IAttribute safetyStatusIconPath = (IAttribute)envPM?.GetElement(SAFETYSTATUS_ICONPATH_ATTRIBUT_PATH);
+            if (safetyStatusIconPath != null)
+            {
+                safetyStatusIconPath.ValueChanged -= new IAttributeValueChangedHandler(safetyStateIconPath_ValueChanged);
+            }
+            // The SFTY attribute is looked up again, under the same condition as in OnLoad.
+            if (kernel != null && kernel.ElementsProvider.ContainsElement(ATV32DeviceBrickId))
+            {
+                IAttribute safetyStatusAttribute = InitializeDeviceBrick().parametersManager.GetAttribute(safetyStateAttributePath);
+                if (safetyStatusAttribute != null)
+                {
+                    safetyStatusAttribute.ValueChanged -= new IAttributeValueChangedHandler(safetyStateAttribute_ValueChanged);
+                }
+            }
+            if (crc1Attribute != null)
+            {
+                crc1Attribute.ValueChanged -= new IAttributeValueChangedHandler(crc1Attribute_ValueChanged);
+            }
+            if (ebhtAttribute != null)
+            {
+                ebhtAttribute.ValueChanged -= new IAttributeValueChangedHandler(ebhtAttribute_ValueChanged);
+            }
+            if (o1CtAttribute != null)
+            {
+                o1CtAttribute.ValueChanged -= new IAttributeValueChangedHandler(O1CtAttribute_ValueChanged);
             }
             // Called last, after the links and handlers owned by this panel are released.
             base.Unload();
@@ -896,7 +928,9 @@ namespace ATV32InformationTopologyPanel
         private DD.Architecture.DeviceBrick GetSystemDevBrick()
         {
             DD.Architecture.DeviceBrick deviceBrick = this.InitializeDeviceBrick();
-            return (DD.Architecture.DeviceBrick)this.GetRootDevice(deviceBrick);
+            // Without the drive device brick no root device is reached, and the callers test for
+            // null.
+            return deviceBrick != null ? (DD.Architecture.DeviceBrick)this.GetRootDevice(deviceBrick) : null;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -1081,7 +1115,7 @@ namespace ATV32InformationTopologyPanel
                     deviceBrick.FunctionManager.EnableFunctions(new string[]{"Oscilloscope",
                         "ATV32MultiConfIdFunction", "PersonalisationServiceId",
                         "RefreshConfiguration", "Factory Settings", "ATV32Configuration",
-                        "Safety Function", "MultiConfigurtionId", "ATV32Protection"});
+                        "Safety Function", "MultiConfigurtionId", "ATV32Protection", "ATV32Autotune"});
                 }
             }
         }
@@ -1687,11 +1721,10 @@ namespace ATV32InformationTopologyPanel
                     manager.AddNamespace(@"sch", global::ATV32InformationTopologyPanel.Properties.Settings.Default.DefaultSchemaNamespace);
                     // mptsValue is an int, so it is inserted without quotes and compared as a
                     // number: 12 gives [@MPTSValue=12]. The query yields the parent DriveReference
-                    // of each matching MotorReference, in document order, and only the first one
-                    // is examined.
+                    // of each matching MotorReference, in document order, and each one is examined
+                    // until one matches the drive.
                     var nodeIterator = farbDataFileNavigator.Select(@"/sch:DriveReferenceList/sch:DriveReference/sch:MotorReference[@MPTSValue=" + mptsValue + @"]/parent::sch:DriveReference", manager);
-                    nodeIterator.MoveNext();
-                    if (nodeIterator.Current != null)
+                    while (nodeIterator.MoveNext())
                     {
                         var driveReference = nodeIterator.Current.GetAttribute("id", string.Empty);
                         var driveFirmwareVersion = nodeIterator.Current.GetAttribute("firmwareVersion", string.Empty);
@@ -1703,15 +1736,14 @@ namespace ATV32InformationTopologyPanel
                         && string.Equals(this.driveReferenceAttribute.AsString(), driveReference)
                             && (string.Equals(this.driveVersionAttribute.AsString(), driveFirmwareVersion) || unsupportedFirmwareVersions.Contains(driveVersionAttribute.AsString())))
                         {
-                            // The first MotorReference with this value in document order lies
-                            // under the same first DriveReference found above, so the id taken
-                            // here belongs to the entry that was just checked.
-                            nodeIterator = farbDataFileNavigator.Select(@"/sch:DriveReferenceList/sch:DriveReference/sch:MotorReference[@MPTSValue=" + mptsValue + @"]", manager);
-                            nodeIterator.MoveNext();
-                            if (nodeIterator.Current != null)
+                            // The MotorReference with this value is taken under the DriveReference
+                            // that was just checked.
+                            var motorReferenceNode = nodeIterator.Current.SelectSingleNode(@"sch:MotorReference[@MPTSValue=" + mptsValue + @"]", manager);
+                            if (motorReferenceNode != null)
                             {
-                                motorReferenceName = nodeIterator.Current.GetAttribute("id", string.Empty);
+                                motorReferenceName = motorReferenceNode.GetAttribute("id", string.Empty);
                             }
+                            break;
                         }
                     }
                 }

@@ -118,7 +118,8 @@ namespace KernelInterfaces.Architecture
 
     /// <summary>
     /// The kernel of a project loaded from a device model file: the three parameters managers,
-    /// the drive device brick over the drive's manager and its parent, the system device brick.
+    /// the drive device brick over the drive's manager (when the file has one) and its parent,
+    /// the system device brick.
     /// </summary>
     public class Kernel : IKernel
     {
@@ -132,8 +133,11 @@ namespace KernelInterfaces.Architecture
             ModelFile.Load(ElementsProvider, modelFile);
             DeviceBrick system = new DeviceBrick(ElementsProvider.GetElement<ParametersManagerBrick>(
                 DomainId + "#SystemDeviceModule#SystemDeviceModule.CD.ParameterModel"), null);
-            ElementsProvider.AddElement(DomainId + "#DEV#Drive#DeviceModule.DD.Device", new DeviceBrick(
-                ElementsProvider.GetElement<ParametersManagerBrick>(DomainId + "#DEV#Drive#DeviceModule.CD.ParameterModel"), system));
+            ParametersManagerBrick drive = ElementsProvider.GetElement<ParametersManagerBrick>(DomainId + "#DEV#Drive#DeviceModule.CD.ParameterModel");
+            if (drive != null)
+            {
+                ElementsProvider.AddElement(DomainId + "#DEV#Drive#DeviceModule.DD.Device", new DeviceBrick(drive, system));
+            }
         }
 
         /// <inheritdoc/>

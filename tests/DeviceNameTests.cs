@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ATV32InformationTopologyPanel.Tests
@@ -32,6 +34,31 @@ namespace ATV32InformationTopologyPanel.Tests
             {
                 Assert.Equal("ABCDEFGHIJKLMNOPQRST", host.Panel.DeviceNameValue);
                 Assert.Equal(0x4F50, host.Attribute("PRM#PAN7|ATB#Value").AsObject());
+            }
+        }
+
+        [Fact]
+        public void ANameChangeReportedOffTheUiThreadWritesTheNewName()
+        {
+            using (Host host = new Host())
+            {
+                Task change = Task.Run(() => host.Attribute("ATB#DeviceName").ChangeFromString(null, "AB"));
+                while (!change.IsCompleted)
+                {
+                    Application.DoEvents();
+                }
+                Assert.Equal("AB", host.Panel.DeviceNameValue);
+                Assert.Equal(16706, host.Attribute("PRM#PAN0|ATB#Value").AsObject());
+            }
+        }
+
+        [Fact]
+        public void WithoutTheDriveParametersTheNameIsShownAndOnlineIsTaken()
+        {
+            using (Host host = new Host(new[] { "ATB#Value" }))
+            {
+                Assert.Equal("Pump station 1", host.Panel.DeviceNameValue);
+                host.Set("PRM#ConnexionStatus|ATB#value", "ONLINE");
             }
         }
 

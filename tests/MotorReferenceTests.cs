@@ -11,16 +11,19 @@ namespace ATV32InformationTopologyPanel.Tests
     {
         private const string Mpts = "PRM#MPTS|ATB#value";
 
+        private const string TempReference = "CFG#Drive_Temp|PRM#Drive_Identification|ATB#Drive_Reference";
+
         private const string TempFirmware = "ATB#Drive_Firmware Version";
 
         [Theory]
-        [InlineData("V3.1IE20", 1, "MTR-075-A")]
-        [InlineData("V3.1IE20", 12, "None")]
-        [InlineData("V9.9IE99", 1, "None")]
-        [InlineData("V2.7IEXX", 2, "MTR-075-B")]
-        public void TheMptsValueIsMatchedForTheDriveReferenceAndFirmware(string firmware, int mpts, string motorReference)
+        [InlineData("DRV-075-N4", "V3.1IE20", 1, "MTR-075-A")]
+        [InlineData("DRV-150-N4", "V3.2IE21", 1, "MTR-150-A")]
+        [InlineData("DRV-075-N4", "V3.1IE20", 12, "None")]
+        [InlineData("DRV-075-N4", "V9.9IE99", 1, "None")]
+        [InlineData("DRV-075-N4", "V2.7IEXX", 2, "MTR-075-B")]
+        public void TheMptsValueIsMatchedForTheDriveReferenceAndFirmware(string reference, string firmware, int mpts, string motorReference)
         {
-            using (Host host = new Host(new[] { TempFirmware + "=" + firmware }))
+            using (Host host = new Host(new[] { TempReference + "=" + reference, TempFirmware + "=" + firmware }))
             {
                 host.Set(Mpts, "int:" + mpts);
                 Assert.Equal(motorReference, host.Panel.GetStructureRowCells(4)[1]);
