@@ -667,9 +667,7 @@ namespace ATV32InformationTopologyPanel
             // become '?', unused bytes stay zero, and a longer name keeps its first 16 characters.
             System.Text.Encoding.ASCII.GetBytes(lblDeviceNameValue.Text, 0, Math.Min(lblDeviceNameValue.Text.Length, b.Length), b, 0);
             int index = 0;
-            // The literal 8 must stay equal to totalPAN. The buffer is sized from totalPAN, while
-            // this loop and the PAN0..PAN7 parameter names use 8.
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < totalPAN; i++)
             {
                 byte[] pan = new byte[2];
                 // Bytes go into pan in reverse so that the first character of each pair becomes
