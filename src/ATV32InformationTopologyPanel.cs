@@ -685,25 +685,25 @@ namespace ATV32InformationTopologyPanel
             }
         }
 
-        protected void ChangePANValue(ushort panId, int paramIndex)
+        protected void ChangePANValue(ushort panValue, int paramIndex)
         {
             string paramName = "PRM#PAN";
             string atbValue = "|ATB#Value";
-            string DeviceBrickId = String.Empty;
-            string encoderBrickId = "#DEV#Drive#DeviceModule.CD.ParameterModel";
+            string devicePMId = String.Empty;
+            string devicePMSuffix = "#DEV#Drive#DeviceModule.CD.ParameterModel";
             if (kernel != null)
             {
-                DeviceBrickId = (new System.Text.StringBuilder(kernel.DomainId)).Append(encoderBrickId).ToString();
+                devicePMId = (new System.Text.StringBuilder(kernel.DomainId)).Append(devicePMSuffix).ToString();
             }
-            ParametersManagerBrick devicePM = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(DeviceBrickId);
+            ParametersManagerBrick devicePM = kernel.ElementsProvider.GetElement<ParametersManagerBrick>(devicePMId);
             // Builds the path from the index, so paramIndex 3 addresses
             // "MDL#DeviceParameters|CFG#RAM|PRM#PAN3|ATB#Value". The value is written as a decimal
             // string, for example "16706".
-            IAttribute mainConfig = devicePM?.GetElement("MDL#DeviceParameters|CFG#RAM|" + paramName + paramIndex + atbValue) as IAttribute;
+            IAttribute panAttribute = devicePM?.GetElement("MDL#DeviceParameters|CFG#RAM|" + paramName + paramIndex + atbValue) as IAttribute;
 
-            if (mainConfig != null)
+            if (panAttribute != null)
             {
-                mainConfig.ChangeFromString(this, panId.ToString());
+                panAttribute.ChangeFromString(this, panValue.ToString());
             }
         }
 
@@ -1702,26 +1702,26 @@ namespace ATV32InformationTopologyPanel
 
             using (StreamReader driveRefenceConfigurationStreamReader = new StreamReader(driveRefernceConfigurationFilePath, System.Text.Encoding.UTF8))
             {
-                XmlReaderSettings slConfigurationReaderSettings = new XmlReaderSettings() { };
-                slConfigurationReaderSettings.Schemas.Add(global::ATV32InformationTopologyPanel.Properties.Settings.Default.DefaultSchemaNamespace, driveRefernceSchemaFilePath);
+                XmlReaderSettings configurationReaderSettings = new XmlReaderSettings() { };
+                configurationReaderSettings.Schemas.Add(global::ATV32InformationTopologyPanel.Properties.Settings.Default.DefaultSchemaNamespace, driveRefernceSchemaFilePath);
                 // No ValidationEventHandler is set, so a document that fails the schema makes the
                 // XPathDocument load throw. That exception is not caught in this method.
-                slConfigurationReaderSettings.ValidationType = ValidationType.Schema;
+                configurationReaderSettings.ValidationType = ValidationType.Schema;
                 // When the drive's firmware is in this list, the firmware comparison below is
                 // skipped and only the drive reference has to match.
                 List<string> unsupportedFirmwareVersions = new List<string> { "V1.5IEXX", "V1.8IEXX", "V2.1IEXX", "V2.3IEXX", "V2.5IEXX", "V2.7IEXX" };
 
-                using (XmlReader driveRefenceConfigurationXmlReader = XmlReader.Create(driveRefenceConfigurationStreamReader, slConfigurationReaderSettings))
+                using (XmlReader driveRefenceConfigurationXmlReader = XmlReader.Create(driveRefenceConfigurationStreamReader, configurationReaderSettings))
                 {
                     XPathDocument driveRefernceXmlDocument = new XPathDocument(driveRefenceConfigurationXmlReader);
-                    XPathNavigator farbDataFileNavigator = driveRefernceXmlDocument.CreateNavigator();
-                    XmlNamespaceManager manager = new XmlNamespaceManager(farbDataFileNavigator.NameTable);
+                    XPathNavigator driveReferenceNavigator = driveRefernceXmlDocument.CreateNavigator();
+                    XmlNamespaceManager manager = new XmlNamespaceManager(driveReferenceNavigator.NameTable);
                     manager.AddNamespace(@"sch", global::ATV32InformationTopologyPanel.Properties.Settings.Default.DefaultSchemaNamespace);
                     // mptsValue is an int, so it is inserted without quotes and compared as a
                     // number: 12 gives [@MPTSValue=12]. The query yields the parent DriveReference
                     // of each matching MotorReference, in document order, and each one is examined
                     // until one matches the drive.
-                    var nodeIterator = farbDataFileNavigator.Select(@"/sch:DriveReferenceList/sch:DriveReference/sch:MotorReference[@MPTSValue=" + mptsValue + @"]/parent::sch:DriveReference", manager);
+                    var nodeIterator = driveReferenceNavigator.Select(@"/sch:DriveReferenceList/sch:DriveReference/sch:MotorReference[@MPTSValue=" + mptsValue + @"]/parent::sch:DriveReference", manager);
                     while (nodeIterator.MoveNext())
                     {
                         var driveReference = nodeIterator.Current.GetAttribute("id", string.Empty);
