@@ -470,19 +470,19 @@ namespace ATV32InformationTopologyPanel
         private IAttribute syncValueAttribute;
 
         /// <summary>
-        /// Attribute to handle encoderIdentification value.
+        /// Attribute holding the current option board name.
         /// </summary>
-        private IAttribute EBHTNameAttrib = null;
+        private IAttribute optionBoardNameAttribute = null;
 
         /// <summary>
-        /// Attribute to handle encoderbov value.
+        /// Attribute holding the Drive_EBHT value of the new topology.
         /// </summary>
-        private IAttribute ebAtt = null;
+        private IAttribute driveEBHTAttribute = null;
 
         /// <summary>
-        /// Attribute to handle encoderIdentification value.
+        /// Attribute holding the current option board reference.
         /// </summary>
-        private IAttribute EBHTReferenceAttrib = null;
+        private IAttribute optionBoardReferenceAttribute = null;
         /// <summary>
         /// Set in BuildLayout and read again in UpdateDeviceName and Unload.
         /// </summary>
@@ -873,9 +873,9 @@ namespace ATV32InformationTopologyPanel
                 // GetMotorReference compares them against the motor reference file.
                 driveReferenceAttribute = drivePM.GetElement("MDL#Topology|CFG#Drive_Temp|PRM#Drive_Identification|ATB#Drive_Reference") as IAttribute;
                 driveVersionAttribute = drivePM.GetElement("MDL#Topology|CFG#Drive_Temp|PRM#Drive_Identification|ATB#Drive_Firmware Version") as IAttribute;
-                EBHTNameAttrib = drivePM.GetElement("MDL#Topology|CFG#ATV32OB_Current|PRM#ATV32OB_Identification|ATB#ATV32OB_Name") as IAttribute;
-                ebAtt = drivePM.GetElement("MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification|ATB#Drive_EBHT") as IAttribute;
-                EBHTReferenceAttrib = drivePM.GetElement("MDL#Topology|CFG#ATV32OB_Current|PRM#ATV32OB_Identification|ATB#ATV32OB_Reference") as IAttribute;
+                optionBoardNameAttribute = drivePM.GetElement("MDL#Topology|CFG#ATV32OB_Current|PRM#ATV32OB_Identification|ATB#ATV32OB_Name") as IAttribute;
+                driveEBHTAttribute = drivePM.GetElement("MDL#Topology|CFG#System_New|CFG#Drive_New|PRM#Drive_Identification|ATB#Drive_EBHT") as IAttribute;
+                optionBoardReferenceAttribute = drivePM.GetElement("MDL#Topology|CFG#ATV32OB_Current|PRM#ATV32OB_Identification|ATB#ATV32OB_Reference") as IAttribute;
             }
             #endregion Drive pm initialization
 
@@ -913,7 +913,7 @@ namespace ATV32InformationTopologyPanel
             // this is when we want to update the encoder board value
             if (this.ebhtAttribute != null)
             {
-                // Re-applies the current EBHT value on each connection status change, so ebAtt and
+                // Re-applies the current EBHT value on each connection status change, so Drive_EBHT and
                 // O1CT follow it after reconnecting.
                 this.UpdateEncoderIdenticationValue(this.ebhtAttribute.AsHexString());
             }
@@ -1241,18 +1241,18 @@ namespace ATV32InformationTopologyPanel
         private void UpdateEncoderIdenticationValue(string ebhtValue)
         {
             // Acts only when both option board attributes were resolved in SetKernel. Otherwise
-            // EBHT changes never reach ebAtt or O1CT.
-            if (EBHTNameAttrib != null && EBHTReferenceAttrib != null)
+            // EBHT changes never reach Drive_EBHT or O1CT.
+            if (optionBoardNameAttribute != null && optionBoardReferenceAttribute != null)
             {
-                // Only "0" and "1" are forwarded. Other EBHT values leave ebAtt and O1CT
+                // Only "0" and "1" are forwarded. Other EBHT values leave Drive_EBHT and O1CT
                 // untouched.
                 if (ebhtValue.Equals("0"))
                 {
-                    this.ebAtt?.ChangeFromString(this, "0");
+                    this.driveEBHTAttribute?.ChangeFromString(this, "0");
                 }
                 else if (ebhtValue.Equals("1"))
                 {
-                    this.ebAtt?.ChangeFromString(this, "1");
+                    this.driveEBHTAttribute?.ChangeFromString(this, "1");
                     // Selecting the encoder (EBHT "1") forces O1CT to "0".
                     // O1CtAttribute_ValueChanged does the reverse.
                     this.o1CtAttribute?.ChangeFromHexString(this, "0");
