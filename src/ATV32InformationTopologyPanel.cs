@@ -1169,8 +1169,7 @@ namespace ATV32InformationTopologyPanel
             DD.Architecture.DeviceBrick deviceBrick = InitializeDeviceBrick();
             if(deviceBrick != null)
             {
-                // CRC1 is read again because the safety status arrives after the CRC value, as the
-                // existing comment notes. The attribute is looked up again, not reused.
+                // The attribute is looked up again, not reused.
                 crc1Attribute = deviceBrick.parametersManager.GetAttribute(crc1AttributePath);
             }
             if (crc1Attribute != null)

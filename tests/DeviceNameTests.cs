@@ -6,7 +6,7 @@ using Xunit;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 3: the device name, shown and written to PAN0..PAN7.
+    /// The device name, shown and written to PAN0..PAN7.
     /// </summary>
     public class DeviceNameTests
     {

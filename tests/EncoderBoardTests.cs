@@ -3,7 +3,7 @@ using Xunit;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 7: EBHT and O1CT kept exclusive, and EBHT forwarded to Drive_EBHT.
+    /// EBHT and O1CT kept exclusive, and EBHT forwarded to Drive_EBHT.
     /// </summary>
     public class EncoderBoardTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 5: the motor reference matched from MPTS in the mapping file.
+    /// The motor reference matched from MPTS in the mapping file.
     /// </summary>
     public class MotorReferenceTests
     {

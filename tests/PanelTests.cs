@@ -5,7 +5,7 @@ using Xunit;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Jobs 2, 8, 9 and 11: characteristics, software release, grid sizing and read-back.
+    /// Characteristics, software release, grid sizing and read-back.
     /// </summary>
     public class PanelTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 4: the safety state and CRC1.
+    /// The safety state and CRC1.
     /// </summary>
     public class SafetyAndCrcTests
     {

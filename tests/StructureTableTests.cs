@@ -6,7 +6,7 @@ using Xunit;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 1: the structure table filled through the linker.
+    /// The structure table filled through the linker.
     /// </summary>
     public class StructureTableTests
     {

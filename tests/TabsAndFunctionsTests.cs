@@ -5,7 +5,7 @@ using Xunit;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 6: the host's tabs and functions adapted to the drive mode and user level.
+    /// The host's tabs and functions adapted to the drive mode and user level.
     /// </summary>
     public class TabsAndFunctionsTests
     {

@@ -5,7 +5,7 @@ using Panel = ATV32InformationTopologyPanel.ATV32InformationTopologyPanel;
 namespace ATV32InformationTopologyPanel.Tests
 {
     /// <summary>
-    /// Job 10: Unload releases the links and the handlers.
+    /// Unload releases the links and the handlers.
     /// </summary>
     public class UnloadTests
     {
